@@ -1,0 +1,19 @@
+namespace xwDateTimePicker
+{
+    public static partial class Extension
+    {
+
+   
+            /// <summary>
+            /// 转为int类型，转换失败时返回默认值
+            /// </summary>
+            public static int ToInt(this string o, int _default = 0)
+            {
+                int rvalue = _default;
+                // A null or non-numeric string makes TryParse return false instead of throwing.
+                int.TryParse(o, out rvalue);
+                return rvalue;
+            }
+       
+    }
+}
