@@ -26,6 +26,9 @@ namespace xwDateTimePicker.DateTimePicker
             // The font is taken from the picker before DateInit runs, so the header and day labels
             // are created with the picker's font.
             _font = xwDateTimePicker.Font;
+            // 月历自身也用控件字体，放入下拉框后不再按下拉框字体缩放而被裁切
+            // The calendar itself keeps the picker's font too, so the drop-down's font does not rescale and crop it.
+            Font = _font;
 
             // DateInit must run before ShowDate, because ShowDate finds the day labels by name and
             // expects all 42 to exist.
