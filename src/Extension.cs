@@ -10,8 +10,9 @@ namespace xwDateTimePicker
             public static int ToInt(this string o, int _default = 0)
             {
                 int rvalue = _default;
-                // A null or non-numeric string makes TryParse return false instead of throwing.
-                int.TryParse(o, out rvalue);
+                // A null or non-numeric string makes TryParse return false (and write 0) instead of
+                // throwing, so the default is set again. 转换失败时恢复默认值
+                if (!int.TryParse(o, out rvalue)) rvalue = _default;
                 return rvalue;
             }
        

@@ -76,6 +76,18 @@ namespace xwDateTimePicker.Tests
         }
 
         [Fact]
+        public void Value_BoxEmptiedByKeyboardFallsBackToDefault()
+        {
+            var picker = new Picker { Value = new DateTime(2024, 3, 5, 7, 8, 9) };
+            TextBox year = Box(picker, "txtYear");
+            Raise(year, "OnGotFocus", EventArgs.Empty);
+            Raise(year, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+            Assert.Equal("", year.Text);
+            Assert.Equal(new DateTime(2020, 3, 5, 7, 8, 9), picker.Value);
+            Assert.Equal("2020", year.Text);
+        }
+
+        [Fact]
         public void MonthAndDaySetters_RefuseOutOfRangeValues()
         {
             var picker = new Picker();
