@@ -267,7 +267,7 @@ namespace xwDateTimePicker.DateTimePicker
                     {
                         int len = (o.Text.Length - o.SelectionStart) - 1;
                         len = len < 0 ? 0 : len;
-                        value = value.Substring(0, o.SelectionStart) + value.Substring(o.SelectionStart, len);
+                        value = value.Substring(0, o.SelectionStart) + value.Substring(value.Length - len);
                     }
                 }
                 else if (e.KeyValue == 8)
