@@ -46,6 +46,9 @@ namespace xwDateTimePicker.Tests
             Type("txtMonth", Keys.D2);
             Assert.Equal("3", Type("txtDay", Keys.D3, Keys.D0));
             Assert.Equal("29", Type("txtDay", Keys.D2, Keys.D9));
+            // 月份仍为 0 时日按 1 月算 / with the month still at 0 the day goes by January
+            Type("txtMonth", Keys.D0);
+            Assert.Equal("31", Type("txtDay", Keys.D3, Keys.D1));
             Assert.Equal("2", Type("txtHour", Keys.D2, Keys.D4));
             Assert.Equal("59", Type("txtMinite", Keys.D5, Keys.D9, Keys.D0));
             Assert.Equal("09", Type("txtSecond", Keys.A, Keys.Space));

@@ -50,6 +50,13 @@ namespace xwDateTimePicker.Tests
             Assert.True(HasInk(bitmap, year.Right, month.Left, year.Top, year.Bottom));
             Assert.False(picker.Region.IsVisible(0, 0));
             Assert.True(picker.Region.IsVisible(picker.Width / 2, picker.Height / 2));
+            // 形状不变时重绘不换区域，改圆角才换 / a repaint keeps the region until its shape changes
+            Region region = picker.Region;
+            Paint(picker);
+            Assert.Same(region, picker.Region);
+            picker.Radius = 4;
+            Paint(picker);
+            Assert.NotSame(region, picker.Region);
             Assert.Throws<ArgumentOutOfRangeException>(() => picker.Radius = 0);
         }
 
@@ -73,6 +80,14 @@ namespace xwDateTimePicker.Tests
             Assert.Equal(new DateTime(2024, 4, 5, 7, 8, 7), picker.Value);
             Assert.Equal("04", Box(picker, "txtMonth").Text);
             Assert.Equal("07", Box(picker, "txtSecond").Text);
+
+            // 日超出当月天数按月末读，月和日为 0 按 1 读 / a day past the month's end reads as its last day, a 0 as 1
+            Box(picker, "txtMonth").Text = "02";
+            Box(picker, "txtDay").Text = "31";
+            Assert.Equal(new DateTime(2024, 2, 29, 7, 8, 7), picker.Value);
+            Box(picker, "txtMonth").Text = "0";
+            Box(picker, "txtDay").Text = "0";
+            Assert.Equal(new DateTime(2024, 1, 1, 7, 8, 7), picker.Value);
         }
 
         [Fact]

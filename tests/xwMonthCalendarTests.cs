@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -71,6 +72,9 @@ namespace xwDateTimePicker.Tests
             Raise(calendar.Controls["labPrevYear"], "OnClick", EventArgs.Empty);
             Raise(calendar.Controls["labNextMonth"], "OnClick", EventArgs.Empty);
             Assert.Equal("2024年2月", header.Text);
+            // 换月后每个日期标签仍只有一个点击处理 / after the month changes each day still has one click handler
+            var handlers = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Cell(33));
+            Assert.Single(handlers[typeof(Control).GetField("MouseClickEvent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)].GetInvocationList());
 
             Raise(Cell(4), "OnMouseEnter", EventArgs.Empty);
             Assert.Equal("星期四 , 2024-2-1", calendar.Controls["labSelectedDate"].Text);

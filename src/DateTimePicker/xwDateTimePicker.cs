@@ -48,10 +48,11 @@ namespace xwDateTimePicker.DateTimePicker
         {
             get
             {
-                // Rebuilt from the six boxes on every read. DateTime's constructor throws
-                // ArgumentOutOfRangeException when they form no real date, e.g. month 02 with day
-                // 31.
-                _value = new DateTime(txtYear.Text.ToInt(2020), txtMonth.Text.ToInt(1), txtDay.Text.ToInt(1), txtHour.Text.ToInt(1), txtMinite.Text.ToInt(1), txtSecond.Text.ToInt(1));
+                // Rebuilt from the six boxes on every read. A year, month or day of 0 reads as 1 and
+                // a day past the month's end as its last day, e.g. month 02 with day 31 in 2024 reads
+                // as 29; an empty time box reads as 0. 年月日为0时按1读，日超出当月天数时按月末读
+                int year = Math.Max(1, txtYear.Text.ToInt(2020)), month = Math.Max(1, txtMonth.Text.ToInt(1));
+                _value = new DateTime(year, month, Math.Min(Math.Max(1, txtDay.Text.ToInt(1)), DateTime.DaysInMonth(year, month)), txtHour.Text.ToInt(0), txtMinite.Text.ToInt(0), txtSecond.Text.ToInt(0));
                 // Reading also rewrites the boxes in padded form, e.g. a month typed as "3" reads
                 // back as "03".
                 this.Year = _value.Year;
@@ -171,6 +172,8 @@ namespace xwDateTimePicker.DateTimePicker
             // through the Closed handler instead.
             if (!_dropDownShow)
             {
+                // 释放上一次关闭的下拉框和月历 / The drop-down and calendar of the last opening are released.
+                _dropDown?.Dispose();
                 _dropDownShow = true;
                 _skinMonthCalendar = new xwMonthCalendar(this);
                 _dropDown = new ToolStripDropDown() { Padding = Padding.Empty, Margin = Padding.Empty };
@@ -330,7 +333,8 @@ namespace xwDateTimePicker.DateTimePicker
                     }
                     break;
                 case SelectType.Day:
-                    DateTime t = new DateTime(txtYear.Text.ToInt(1), txtMonth.Text.ToInt(1), 1, 0, 0, 0);
+                    // A month box still at 0 counts as January, so the day may go up to 31. 月份为0时按1月算
+                    DateTime t = new DateTime(Math.Max(1, txtYear.Text.ToInt(1)), Math.Max(1, txtMonth.Text.ToInt(1)), 1, 0, 0, 0);
                     // First of the month plus one month minus ten seconds lands on that month's
                     // last day: February 2024 gives 29.
                     t = t.AddMonths(1).AddSeconds(-10);
@@ -478,7 +482,11 @@ namespace xwDateTimePicker.DateTimePicker
             GraphicsPath path = GetRoundedRectPath(bounds, _Radius);
 
             //圆角设置
-            this.Region = new Region(path);
+            // The region is replaced only when its shape changed, since setting it repaints the
+            // control; the replaced one is released. 形状不变时不重设区域
+            Region region = new Region(path);
+            if (this.Region != null && this.Region.Equals(region, e.Graphics)) region.Dispose();
+            else { Region old = this.Region; this.Region = region; old?.Dispose(); }
 
             try
             {
@@ -498,12 +506,13 @@ namespace xwDateTimePicker.DateTimePicker
                 g.DrawString(":", this.Font, y, new PointF(secedStart + +txtHour.Bounds.Right, v));
 
                 g.DrawString(":", this.Font, y, new PointF(secedStart + txtMinite.Bounds.Right, v));
-        
+                y.Dispose();
             }
             catch (Exception e1)
             {
                 Console.WriteLine(e1);
             }
+            path.Dispose();
 
         }
 

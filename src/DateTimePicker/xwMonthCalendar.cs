@@ -13,6 +13,10 @@ namespace xwDateTimePicker.DateTimePicker
         private readonly DateTime[] TempDateDay = new DateTime[42];
         private readonly Font _font = new Font("微软雅黑", 12F, FontStyle.Regular, GraphicsUnit.Pixel);
         private DateTime CurrentDate;
+        /// <summary>
+        /// 日期标签的事件是否已挂接 / Whether the day labels' handlers are hooked yet.
+        /// </summary>
+        private bool _dayEventsHooked;
 
         /// <summary>
         /// 月分页构造函数
@@ -129,6 +133,8 @@ namespace xwDateTimePicker.DateTimePicker
                     lab.ForeColor = Color.DarkGray;
                     lab.Tag = TempDateDay[i];
                 }
+                // 事件只在第一次显示时挂接，换月后不再重复 / Handlers are hooked on the first showing only, not again on each month change.
+                if (_dayEventsHooked) continue;
                 lab.MouseLeave += delegate (object sender, EventArgs e)
                 {
                     Label label = (Label)sender;
@@ -165,6 +171,7 @@ namespace xwDateTimePicker.DateTimePicker
                     }
                 };
             }
+            _dayEventsHooked = true;
         }
         #endregion
         #region 上一年月下一年月处理
