@@ -121,7 +121,7 @@ namespace xwDateTimePicker.DateTimePicker
         /// <summary>
         /// 月历控件
         /// </summary>
-        private xwMonthCalendar _skinMonthCalendar;
+        private xwMonthCalendar _monthCalendar;
         /// <summary>
         /// 提供容器，用于承载月历控件
         /// </summary>
@@ -163,7 +163,7 @@ namespace xwDateTimePicker.DateTimePicker
             // changes.
             RefershBack();
             //背景色改变后重新刷新颜色
-            this.BackColorChanged += (e, l) => RefershBack();
+            this.BackColorChanged += (s, e) => RefershBack();
         }
 
         private void txtYear_MouseDown(object sender, MouseEventArgs e)
@@ -175,9 +175,9 @@ namespace xwDateTimePicker.DateTimePicker
                 // 释放上一次关闭的下拉框和月历 / The drop-down and calendar of the last opening are released.
                 _dropDown?.Dispose();
                 _dropDownShow = true;
-                _skinMonthCalendar = new xwMonthCalendar(this);
+                _monthCalendar = new xwMonthCalendar(this);
                 _dropDown = new ToolStripDropDown() { Padding = Padding.Empty, Margin = Padding.Empty };
-                _dropDown.Items.Add(new ToolStripControlHost(_skinMonthCalendar) { AutoSize = false, Padding = Padding.Empty, Margin = Padding.Empty });
+                _dropDown.Items.Add(new ToolStripControlHost(_monthCalendar) { AutoSize = false, Padding = Padding.Empty, Margin = Padding.Empty });
 
                 _dropDown.Show(this,new Point(0, this.Height));
                 _dropDown.Closed += (s1, e1) =>
@@ -208,7 +208,7 @@ namespace xwDateTimePicker.DateTimePicker
                     _dropDown.Close();
                 }
             }
-            _skinMonthCalendar = null;
+            _monthCalendar = null;
         }
 
         /// <summary>
@@ -462,8 +462,8 @@ namespace xwDateTimePicker.DateTimePicker
             txtYear.Font = txtMonth.Font = txtDay.Font = txtHour.Font = txtMinite.Font = txtSecond.Font = this.Font;
             // The gaps between boxes are the separator widths, because each separator is drawn at
             // the preceding box's right edge.
-            int splitterCharWidth = (int)e.Graphics.MeasureString("-", this.Font).Width;
-            int splitterCharWidth1 = (int)e.Graphics.MeasureString(":", this.Font).Width;
+            int dashCharWidth = (int)e.Graphics.MeasureString("-", this.Font).Width;
+            int colonCharWidth = (int)e.Graphics.MeasureString(":", this.Font).Width;
             txtYear.Size = txtYear.PreferredSize;
             txtMonth.Size = txtMonth.PreferredSize;
             txtDay.Size = txtDay.PreferredSize;
@@ -471,12 +471,12 @@ namespace xwDateTimePicker.DateTimePicker
             txtMinite.Size = txtMinite.PreferredSize;
             txtSecond.Size = txtSecond.PreferredSize;
             txtYear.Location = new Point(10 , v);
-            txtMonth.Location = new Point( txtYear.Right+ splitterCharWidth, v);
-            txtDay.Location = new Point(  txtMonth.Right+ splitterCharWidth, v);
+            txtMonth.Location = new Point( txtYear.Right+ dashCharWidth, v);
+            txtDay.Location = new Point(  txtMonth.Right+ dashCharWidth, v);
             // Date and time are split by a fixed 10 px gap with no separator drawn.
             txtHour.Location = new Point(  txtDay.Right+ 10, v);
-            txtMinite.Location = new Point( txtHour.Right + splitterCharWidth1,  v);
-            txtSecond.Location = new Point( txtMinite.Right + splitterCharWidth1, v);
+            txtMinite.Location = new Point( txtHour.Right + colonCharWidth,  v);
+            txtSecond.Location = new Point( txtMinite.Right + colonCharWidth, v);
             this.Width = txtSecond.Right + 10;
             Rectangle bounds = new Rectangle(0, 0, this.Width, this.Height);
             GraphicsPath path = GetRoundedRectPath(bounds, _Radius);
@@ -492,21 +492,21 @@ namespace xwDateTimePicker.DateTimePicker
             {
                 Graphics g = e.Graphics;
 
-                using (SolidBrush x = new SolidBrush(this.BackColor))
+                using (SolidBrush backBrush = new SolidBrush(this.BackColor))
                 {
-                    g.FillPath(x, path);
+                    g.FillPath(backBrush, path);
                 }
-                SolidBrush y = new SolidBrush(txtYear.ForeColor);
+                SolidBrush splitterBrush = new SolidBrush(txtYear.ForeColor);
 
                 //分割符号
                 int secedStart = 0;
-                g.DrawString("-", this.Font, y, new PointF(secedStart + txtYear.Bounds.Right, v));
-                g.DrawString("-", this.Font, y, new PointF(secedStart + txtMonth.Bounds.Right, v));
+                g.DrawString("-", this.Font, splitterBrush, new PointF(secedStart + txtYear.Bounds.Right, v));
+                g.DrawString("-", this.Font, splitterBrush, new PointF(secedStart + txtMonth.Bounds.Right, v));
 
-                g.DrawString(":", this.Font, y, new PointF(secedStart + +txtHour.Bounds.Right, v));
+                g.DrawString(":", this.Font, splitterBrush, new PointF(secedStart + +txtHour.Bounds.Right, v));
 
-                g.DrawString(":", this.Font, y, new PointF(secedStart + txtMinite.Bounds.Right, v));
-                y.Dispose();
+                g.DrawString(":", this.Font, splitterBrush, new PointF(secedStart + txtMinite.Bounds.Right, v));
+                splitterBrush.Dispose();
             }
             catch (Exception e1)
             {
