@@ -9,9 +9,9 @@ namespace xwDateTimePicker
             /// </summary>
             public static int ToInt(this string o, int _default = 0)
             {
-                int rvalue = _default;
+                int rvalue;
                 // A null or non-numeric string makes TryParse return false (and write 0) instead of
-                // throwing, so the default is set again. 转换失败时恢复默认值
+                // throwing, so the default is given back. 转换失败时返回默认值
                 if (!int.TryParse(o, out rvalue)) rvalue = _default;
                 return rvalue;
             }

@@ -82,7 +82,7 @@ namespace xwDateTimePicker.DateTimePicker
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         [EditorBrowsable(EditorBrowsableState.Never)]
         [Browsable(false)]
-        public int Year { set => txtYear.Text = value.ToString() ?? ""; }
+        public int Year { set => txtYear.Text = value.ToString(); }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         [EditorBrowsable(EditorBrowsableState.Never)]
@@ -258,8 +258,7 @@ namespace xwDateTimePicker.DateTimePicker
             bool isNumberKey = (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9) || (e.KeyCode >= Keys.NumPad0 && e.KeyCode <= Keys.NumPad9);
             if (!isNumberKey)
             {
-                // 46 is Keys.Delete and 8 is Keys.Back.
-                if (e.KeyValue == 46)
+                if (e.KeyCode == Keys.Delete)
                 {
                     // 删除键
                     if (o.SelectionLength > 0)
@@ -273,7 +272,7 @@ namespace xwDateTimePicker.DateTimePicker
                         value = value.Substring(0, o.SelectionStart) + value.Substring(value.Length - len);
                     }
                 }
-                else if (e.KeyValue == 8)
+                else if (e.KeyCode == Keys.Back)
                 {
                     //                  退格
                     if (o.SelectionLength > 0)
@@ -499,13 +498,12 @@ namespace xwDateTimePicker.DateTimePicker
                 SolidBrush splitterBrush = new SolidBrush(txtYear.ForeColor);
 
                 //分割符号
-                int secedStart = 0;
-                g.DrawString("-", this.Font, splitterBrush, new PointF(secedStart + txtYear.Bounds.Right, v));
-                g.DrawString("-", this.Font, splitterBrush, new PointF(secedStart + txtMonth.Bounds.Right, v));
+                g.DrawString("-", this.Font, splitterBrush, new PointF(txtYear.Bounds.Right, v));
+                g.DrawString("-", this.Font, splitterBrush, new PointF(txtMonth.Bounds.Right, v));
 
-                g.DrawString(":", this.Font, splitterBrush, new PointF(secedStart + +txtHour.Bounds.Right, v));
+                g.DrawString(":", this.Font, splitterBrush, new PointF(txtHour.Bounds.Right, v));
 
-                g.DrawString(":", this.Font, splitterBrush, new PointF(secedStart + txtMinite.Bounds.Right, v));
+                g.DrawString(":", this.Font, splitterBrush, new PointF(txtMinite.Bounds.Right, v));
                 splitterBrush.Dispose();
             }
             catch (Exception e1)
